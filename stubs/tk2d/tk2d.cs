@@ -1,0 +1,60 @@
+// Stand-in for the 2D Toolkit plug-in (tk2dSprite, tk2dSpriteAnimator, tk2dUIProgressBar): sprites
+// from a placeholder collection where each name has its own id, clips by name, and a progress bar.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class tk2dSprite : MonoBehaviour
+{
+	static readonly Dictionary<string, int> ids = new Dictionary<string, int>();
+	public int spriteId;
+	public Color color = Color.white;
+
+	/// <summary>The placeholder collection gives each name its own id.</summary>
+	public int GetSpriteIdByName(string name)
+	{
+		int id;
+		if (!ids.TryGetValue(name, out id))
+		{
+			id = ids.Count + 1;
+			ids[name] = id;
+		}
+		return id;
+	}
+}
+
+public class tk2dSpriteAnimator : MonoBehaviour
+{
+	public string DefaultClip = "default";
+	string clip;
+	bool playing;
+	public int frame;
+
+	public tk2dSprite Sprite { get { return GetComponent<tk2dSprite>(); } }
+	public void Play() { Play(DefaultClip); }
+	public void Play(string name) { PlayFromFrame(name, 0); }
+	public void PlayFromFrame(int frame) { PlayFromFrame(clip ?? DefaultClip, frame); }
+	public void PlayFromFrame(string name, int frame)
+	{
+		clip = name;
+		this.frame = frame;
+		playing = true;
+	}
+	public bool IsPlaying(string name) { return playing && clip == name; }
+	public void Stop() { playing = false; }
+	public void StopAndResetFrame()
+	{
+		playing = false;
+		frame = 0;
+	}
+}
+
+public class tk2dUIProgressBar : MonoBehaviour
+{
+	float value;
+	/// <summary>Kept within 0..1.</summary>
+	public float Value
+	{
+		get { return value; }
+		set { this.value = Mathf.Clamp01(value); }
+	}
+}
