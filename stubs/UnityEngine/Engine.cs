@@ -65,11 +65,6 @@ namespace UnityEngine
 			foreach (KeyValuePair<string, long> b in boards)
 				Console.WriteLine("[Social]   " + b.Key + ": " + b.Value);
 		}
-		public static long Best(string board)
-		{
-			long best;
-			return boards.TryGetValue(board, out best) ? best : 0;
-		}
 	}
 
 	public class WaitForSeconds
