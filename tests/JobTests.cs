@@ -105,9 +105,9 @@ public class JobTests : Play
 		Do("wait 0.6");
 		Assert.True(Duck.rigidbody.velocity.y < -10);
 		AssertNear(340, Duck.transform.eulerAngles.z);
-		Duck.transform.position = Duck.transform.position.sY(25);
+		Duck.transform.position = Duck.transform.position.sY(21);
 		Do("wait 0.02");
-		Assert.True(Duck.transform.position.y <= 20);
+		Assert.Equal(20, Duck.transform.position.y);
 		Duck.rigidbody.isKinematic = true;
 		Do("tap");
 		Assert.True(Duck.rigidbody.velocity.y < 0);
