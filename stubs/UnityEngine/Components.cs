@@ -33,7 +33,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Transform transform { get { return collider.transform; } }
-		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
 	public class Material : Object
@@ -68,7 +67,6 @@ namespace UnityEngine
 		public bool isPlaying { get { return playing; } }
 
 		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
 		public void PlayOneShot(AudioClip clip) { }
 	}
 

@@ -472,8 +472,8 @@ namespace UnityEngine
 		/// <summary>How far two boxes go into each other along x and y (negative: apart).</summary>
 		static Vector3 Overlap(Collider a, Collider b)
 		{
-			Vector3 sa = Vector3.Scale(a.size, a.transform.worldScale);
-			Vector3 sb = Vector3.Scale(b.size, b.transform.worldScale);
+			Vector3 sa = Vector3.Scale(a.size, a.transform.lossyScale);
+			Vector3 sb = Vector3.Scale(b.size, b.transform.lossyScale);
 			Vector3 d = a.transform.position - b.transform.position;
 			return new Vector3((Math.Abs(sa.x) + Math.Abs(sb.x)) / 2 - Math.Abs(d.x), (Math.Abs(sa.y) + Math.Abs(sb.y)) / 2 - Math.Abs(d.y), 0);
 		}

@@ -29,20 +29,11 @@ namespace UnityEngine
 		/// <summary>Copies a GameObject with its children and components; references inside point at the copy.</summary>
 		public static Object Instantiate(Object original)
 		{
-			GameObject go = original as GameObject;
-			if (go == null)
-				throw new NotSupportedException("Instantiate takes a GameObject");
-			return Engine.Clone(go);
+			return Engine.Clone((GameObject)original);
 		}
-		public static void Destroy(Object obj)
+		public static void Destroy(GameObject obj)
 		{
-			if (obj is GameObject)
-				Engine.DestroyObject((GameObject)obj);
-			else if (obj is Component)
-			{
-				((Component)obj).gameObject.components.Remove((Component)obj);
-				obj.destroyed = true;
-			}
+			Engine.DestroyObject(obj);
 		}
 		/// <summary>The first object of this type in the scene, active or not.</summary>
 		public static Object FindObjectOfType(Type type)
@@ -164,10 +155,8 @@ namespace UnityEngine
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 		public T[] GetComponents<T>() where T : class { return gameObject.GetComponents<T>(); }
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 	}
 
 	public class Behaviour : Component
@@ -213,7 +202,7 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 		public Quaternion localRotation = Quaternion.identity;
 
-		Vector3 lossyScale
+		internal Vector3 lossyScale
 		{
 			get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
 		}
@@ -238,7 +227,6 @@ namespace UnityEngine
 				localPosition = new Vector3(s.x == 0 ? 0 : d.x / s.x, s.y == 0 ? 0 : d.y / s.y, s.z == 0 ? 0 : d.z / s.z);
 			}
 		}
-		internal Vector3 worldScale { get { return lossyScale; } }
 		public Vector3 eulerAngles
 		{
 			get { return localRotation.eulerAngles; }
