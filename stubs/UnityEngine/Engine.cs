@@ -112,7 +112,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Destroys every object and sets time, gravity and input back to their start.</summary>
+		/// <summary>Destroys every object and sets time, gravity, input and the frame rate back to their start.</summary>
 		public static void End()
 		{
 			foreach (GameObject go in objects)
@@ -134,6 +134,8 @@ namespace UnityEngine
 			Physics.gravity = Physics.DefaultGravity;
 			Input.pressed = false;
 			Input.pressNextFrame = false;
+			Input.multiTouchEnabled = true;
+			Application.targetFrameRate = -1;
 		}
 
 		/// <summary>The left mouse button goes down on the next frame.</summary>

@@ -24,28 +24,22 @@ public class tk2dSprite : MonoBehaviour
 
 public class tk2dSpriteAnimator : MonoBehaviour
 {
-	public string DefaultClip = "default";
-	string clip;
+	string clip = "default";
 	bool playing;
-	public int frame;
 
 	public tk2dSprite Sprite { get { return GetComponent<tk2dSprite>(); } }
-	public void Play() { Play(DefaultClip); }
+	public void Play() { Play(clip); }
 	public void Play(string name) { PlayFromFrame(name, 0); }
-	public void PlayFromFrame(int frame) { PlayFromFrame(clip ?? DefaultClip, frame); }
+	public void PlayFromFrame(int frame) { PlayFromFrame(clip, frame); }
+	/// <summary>Placeholder clips have no frames to show: the clip plays until another is played or it is stopped.</summary>
 	public void PlayFromFrame(string name, int frame)
 	{
 		clip = name;
-		this.frame = frame;
 		playing = true;
 	}
 	public bool IsPlaying(string name) { return playing && clip == name; }
 	public void Stop() { playing = false; }
-	public void StopAndResetFrame()
-	{
-		playing = false;
-		frame = 0;
-	}
+	public void StopAndResetFrame() { playing = false; }
 }
 
 public class tk2dUIProgressBar : MonoBehaviour
