@@ -227,11 +227,21 @@ namespace UnityEngine
 
 		internal static void Wake(MonoBehaviour b)
 		{
+			Awaken(b);
+			Enable(b);
+		}
+
+		static void Awaken(MonoBehaviour b)
+		{
 			if (!b.awake)
 			{
 				b.awake = true;
 				Send(b, "Awake", null);
 			}
+		}
+
+		static void Enable(MonoBehaviour b)
+		{
 			if (b.enabled && !b.live && b.gameObject.activeInHierarchy)
 			{
 				b.live = true;
@@ -247,25 +257,13 @@ namespace UnityEngine
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 			foreach (Component c in go.components.ToArray())
 			{
-				MonoBehaviour b = c as MonoBehaviour;
-				if (b != null)
-				{
-					scripts.Add(b);
-					if (!b.awake)
-					{
-						b.awake = true;
-						Send(b, "Awake", null);
-					}
-				}
+				if (c is MonoBehaviour)
+					scripts.Add((MonoBehaviour)c);
 			}
 			foreach (MonoBehaviour b in scripts)
-			{
-				if (b.enabled && !b.live && go.activeInHierarchy)
-				{
-					b.live = true;
-					Send(b, "OnEnable", null);
-				}
-			}
+				Awaken(b);
+			foreach (MonoBehaviour b in scripts)
+				Enable(b);
 			foreach (Transform child in go.transform.children.ToArray())
 			{
 				if (child.gameObject.activeSelf)
