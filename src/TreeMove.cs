@@ -23,6 +23,8 @@ public class TreeMove : MonoSingleton<TreeMove> {
     void OnDisable()
     {
         ObjectCount = 0;
+        SeaAttackCount = 0;
+        Count = 0;
         tMyTrans.position = Ori_Pos;
     }
 

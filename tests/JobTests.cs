@@ -279,6 +279,15 @@ public class JobTests : Play
 		Find("Tree").transform.position = new Vector3(-149.5f, 0, 90);
 		Do("wait 0.02");
 		Assert.NotNull(Live("seaWave"));
+		Do("wait 4");
+		Spawn("can0", Duck.transform.position);
+		Do("wait 3.1");
+		Do("GameOver Btn_Back");
+		EnterGame();
+		Hover(19.5f);
+		Find("Tree").transform.position = new Vector3(-89.5f, 0, 90);
+		Do("wait 0.02");
+		Assert.NotNull(Live("seaWave"));
 	}
 
 	[Fact]
