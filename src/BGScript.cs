@@ -45,9 +45,8 @@ public class BGScript : MonoBehaviour {
             }
             if (BGChange)
             {
-                // Fixed step per frame, not frame time; fade length depends on frame rate,
-                // reaching zero alpha after 5 / fixedDeltaTime frames.
-                Alpha += Time.fixedDeltaTime;
+                // Frame time, so the fade reaches zero alpha after 5 seconds at any frame rate.
+                Alpha += Time.deltaTime;
                 sprBG[BGCount].color = sprBG[BGCount].color.sA(1 - (Alpha/5));
                 if (sprBG[BGCount].color.a <= 0)
                 {

@@ -346,6 +346,7 @@ public class Character : MonoSingleton<Character>
 				this.collider.enabled = false;
 				this.renderer.enabled = false;
 				this.rigidbody.isKinematic = true;
+				b_Water = false;
 				// Shark death skips Drop; the hidden duck waits 3 seconds before losing the life.
 				Invoke("GO", 3);
 			}
@@ -586,7 +587,7 @@ public class Character : MonoSingleton<Character>
 	        if (TimeGage < 30f)
 			{
 				if(!SuperMode)
-					TimeGage += Time.fixedDeltaTime + EnterWater / 5.0f;
+					TimeGage += Time.deltaTime + EnterWater / 5.0f;
 			}
 	        else
 			{
@@ -619,7 +620,7 @@ public class Character : MonoSingleton<Character>
 
 		if (b_Water)
 		{
-			EnterWater += Time.fixedDeltaTime;
+			EnterWater += Time.deltaTime;
 			if (!b_Shark)
 			{
 				StartCoroutine("SharkIn");
@@ -629,7 +630,7 @@ public class Character : MonoSingleton<Character>
 		if (SuperMode)
 		{
 			if(f_SuperTime <= 5)
-	        	f_SuperTime += Time.fixedDeltaTime;
+	        	f_SuperTime += Time.deltaTime;
 			// Super mode lasts 5 s: the aura shrinks linearly from full to zero, and reaching zero
 			// ends the mode.
 			float scaleup = f_SuperTime/5;
@@ -651,8 +652,8 @@ public class Character : MonoSingleton<Character>
 			// Attack mode lasts about 5 s and fires a shot every 0.3 s from AttackPoint.
 			if (f_AttackTime <= 5)
 			{
-				f_AttackTime += Time.fixedDeltaTime;
-				f_AttackCoolTime += Time.fixedDeltaTime;
+				f_AttackTime += Time.deltaTime;
+				f_AttackCoolTime += Time.deltaTime;
 				if (f_AttackCoolTime > 0.3f)
 				{
 					f_AttackCoolTime = 0;

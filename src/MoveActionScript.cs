@@ -42,11 +42,12 @@ public class MoveActionScript: MonoBehaviour
     private float m_fTimer;
     private float m_fCurrentTime;
     /// <summary>
-    /// Seconds since the run or current cycle began; loop and pingpong stop once it reaches
-    /// fEndTime, and fEndTime of -1 means never.
+    /// Seconds since the run began; loop and pingpong stop once it reaches fEndTime, and fEndTime
+    /// of -1 means never.
     /// </summary>
     private float m_fTotalTimer;
     private float m_fStartTime;
+    private float m_fTotalStartTime;
     private float easeTime;
     private float m_fDelay;
 
@@ -73,6 +74,7 @@ public class MoveActionScript: MonoBehaviour
     {	
 		
         isPlay = true;
+        isReverse = false;
 		m_fTimer = 0;
 		m_fTotalTimer = 0;
         vEndPosition = vMoveTargetPosition;
@@ -172,6 +174,7 @@ public class MoveActionScript: MonoBehaviour
 				{
 					m_fDelay = -1;
 					m_fStartTime = Time.realtimeSinceStartup;
+					m_fTotalStartTime = m_fStartTime;
 				}
 				
 				if(!isReverse)
@@ -185,7 +188,7 @@ public class MoveActionScript: MonoBehaviour
 				
 				m_fCurrentTime = (Time.realtimeSinceStartup - m_fStartTime) / fTime;
 				
-				m_fTotalTimer = Time.realtimeSinceStartup - m_fStartTime ;
+				m_fTotalTimer = Time.realtimeSinceStartup - m_fTotalStartTime ;
 			}
 			
 			

@@ -76,11 +76,11 @@ public class ObjectManager : MonoSingleton<ObjectManager> {
 	}
 	void Update() {
 		if(MonoSingleton<GameScene>.inst.State == GameState.Play) {
-			WarnningTime +=Time.fixedDeltaTime;
-			FishCoolTime +=Time.fixedDeltaTime;
-			SuperTime +=Time.fixedDeltaTime;
-			SuperManTime +=Time.fixedDeltaTime;
-			AttackItemTime+=Time.fixedDeltaTime;
+			WarnningTime +=Time.deltaTime;
+			FishCoolTime +=Time.deltaTime;
+			SuperTime +=Time.deltaTime;
+			SuperManTime +=Time.deltaTime;
+			AttackItemTime+=Time.deltaTime;
 			// Fish and its new ItemNum come every 10 seconds.
 			if(FishCoolTime > 10f ) {
 				rc_Fish.nextFree.transform.position 

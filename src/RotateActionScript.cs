@@ -33,6 +33,7 @@ public class RotateActionScript: MonoBehaviour
     private float m_fTotalTimer;
     private float m_fAmount;
     private float m_fStartTime;
+    private float m_fTotalStartTime;
     private Vector3 startEulerAngle;
     private float easeTime;
     private float m_fDelay;
@@ -63,6 +64,7 @@ public class RotateActionScript: MonoBehaviour
 		}
 		
         isPlay = true;
+        isReverse = false;
 		m_fTimer = 0;
 		m_fTotalTimer = 0;
         m_fAmount = Amount;
@@ -132,6 +134,7 @@ public class RotateActionScript: MonoBehaviour
 				{
 					m_fDelay = -1;
 					m_fStartTime = Time.realtimeSinceStartup;
+					m_fTotalStartTime = m_fStartTime;
 				}
 				
 				
@@ -146,7 +149,7 @@ public class RotateActionScript: MonoBehaviour
 				
 				m_fCurrentTime = (Time.realtimeSinceStartup - m_fStartTime) / fTime;
 				
-				m_fTotalTimer = Time.realtimeSinceStartup - m_fStartTime ;
+				m_fTotalTimer = Time.realtimeSinceStartup - m_fTotalStartTime ;
 			}
 			
 	
@@ -200,8 +203,7 @@ public class RotateActionScript: MonoBehaviour
 					m_fStartTime = Time.realtimeSinceStartup;
 					
 					
-					// Total time restarts every cycle in realtime mode, so fEndTime is compared
-					// against one cycle there, not the whole run.
+					// Total time counts the whole run, so fEndTime can span many cycles.
 					if( m_fTotalTimer >= fEndTime && fEndTime != -1)
 					{
 						OnActionStop();

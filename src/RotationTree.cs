@@ -18,7 +18,7 @@ public class RotationTree : MonoBehaviour {
 		if(MonoSingleton<GameScene>.inst.State == GameState.Play) {
 			// Same scroll speed and wrap as RotationCity.
 			transform.position = transform.position.pX(-0.125f);
-			if( Mathf.Round(transform.position.x)==0) {
+			if( Mathf.Round(transform.position.x)==60) {
 				if(Mathf.Round(transform.position.x)==60 && !SeaAttack) {
 					SeaAttack = true;
 					MonoSingleton<ObjectManager>.inst.OnSeaAttack(new Vector3(50, -18, 80));

@@ -36,6 +36,7 @@ public class ScaleActionScript: MonoBehaviour
      private float m_fCurrentTime;
      private float m_fTotalTimer;
      private float m_fStartTime;
+     private float m_fTotalStartTime;
      private float m_fDelay;
 	
 	#region Event
@@ -63,6 +64,7 @@ public class ScaleActionScript: MonoBehaviour
 		}
         vEndScale = vTargetScale;
         isPlay = true;
+        isReverse = false;
         m_fTimer = 0;
         m_fCurrentTime = 0;
 		m_fTotalTimer = 0;
@@ -130,6 +132,7 @@ public class ScaleActionScript: MonoBehaviour
 				{
 					m_fDelay = -1;
 					m_fStartTime = Time.realtimeSinceStartup;
+					m_fTotalStartTime = m_fStartTime;
 				}
 				
 				
@@ -144,7 +147,7 @@ public class ScaleActionScript: MonoBehaviour
 				
 				m_fCurrentTime = (Time.realtimeSinceStartup - m_fStartTime) / fTime;
 				
-				m_fTotalTimer = Time.realtimeSinceStartup - m_fStartTime ;
+				m_fTotalTimer = Time.realtimeSinceStartup - m_fTotalStartTime ;
 			}
 			
 	

@@ -120,8 +120,8 @@ public class JobTests : Play
 		Find("Objects").SetActive(false);
 		Hover(5);
 		Do("wait 1");
-		AssertNear(1 - 61 * 0.02f / 30, Duck.Life.Value, 0.002f);
-		Do("wait 23.9");
+		AssertNear(1 - 61 / 60f / 30, Duck.Life.Value, 0.002f);
+		Do("wait 28.9");
 		Assert.Equal(GameState.Play, Game.State);
 		Do("wait 0.2");
 		Assert.Equal(0, Duck.Life.Value);
@@ -138,7 +138,7 @@ public class JobTests : Play
 		Rank.Distance = 30;
 		Do("wait 1");
 		Assert.True(bg[1].gameObject.activeSelf);
-		Assert.InRange(bg[0].color.a, 0.7f, 0.8f);
+		AssertNear(0.8f, bg[0].color.a);
 		Do("wait 4.2");
 		Assert.False(bg[0].gameObject.activeSelf);
 		Rank.Distance = 0;
@@ -163,7 +163,7 @@ public class JobTests : Play
 	{
 		EnterGame();
 		Hover(19.5f);
-		Do("wait 8.2");
+		Do("wait 9.9");
 		Assert.Null(Live("fish"));
 		Do("wait 0.2");
 		GameObject fish = Live("fish");
@@ -189,7 +189,7 @@ public class JobTests : Play
 		float life = Duck.Life.Value;
 		cloud.position = Duck.transform.position;
 		Do("wait 0.02");
-		AssertNear(5.02f, (life - Duck.Life.Value) * 30, 0.005f);
+		AssertNear(5 + 1 / 60f, (life - Duck.Life.Value) * 30, 0.005f);
 		Assert.True(Duck.rigidbody.isKinematic);
 		Assert.True(Duck.GetComponent<tk2dSpriteAnimator>().IsPlaying("dead"));
 		Do("wait 0.6");
@@ -251,13 +251,15 @@ public class JobTests : Play
 		Assert.NotNull(Live("warning"));
 		float life = Duck.Life.Value;
 		Do("wait 0.1");
-		Assert.True((life - Duck.Life.Value) * 30 > 6 * 0.02f);
+		Assert.True((life - Duck.Life.Value) * 30 > 6 / 60f);
 		Do("wait 0.5");
 		Assert.NotNull(Live("shark"));
 		Do("wait 1.5");
 		Assert.Equal(GameState.Die, Game.State);
 		Assert.False(Duck.renderer.enabled);
-		Do("wait 3");
+		Do("wait 1.2");
+		Assert.Null(Live("warning"));
+		Do("wait 1.8");
 		Assert.True(Find("GameOver").activeSelf);
 	}
 
@@ -295,7 +297,7 @@ public class JobTests : Play
 	{
 		EnterGame();
 		Hover(19.5f);
-		Do("wait 6.8");
+		Do("wait 8.1");
 		GameObject item = Live("super");
 		item.transform.position = Duck.transform.position;
 		Do("wait 0.02");
@@ -311,9 +313,9 @@ public class JobTests : Play
 		Assert.False(can.collider.enabled);
 		Assert.False(shark.collider.enabled);
 		Assert.Equal(GameState.Play, Game.State);
-		Do("wait 1.78");
+		Do("wait 2.18");
 		AssertNear(0.5f, aura.localScale.x, 0.01f);
-		Do("wait 2.2");
+		Do("wait 2.6");
 		Assert.False(Duck.SuperMode);
 		Assert.False(Duck.collider.isTrigger);
 		Assert.False(aura.gameObject.activeSelf);
@@ -324,7 +326,7 @@ public class JobTests : Play
 	{
 		EnterGame();
 		Hover(19.5f);
-		Do("wait 12.6");
+		Do("wait 15.1");
 		Live("attackItem").transform.position = Duck.transform.position;
 		Do("wait 0.02");
 		Assert.True(Duck.GetComponent<tk2dSpriteAnimator>().IsPlaying("flyingfire"));
@@ -336,7 +338,7 @@ public class JobTests : Play
 		Assert.False(can.renderer.enabled);
 		Assert.True(Rank.Rich_Life < 3);
 		Assert.True(Rank.Rich_Life > 2.8f);
-		Do("wait 4");
+		Do("wait 4.1");
 		Assert.True(Duck.GetComponent<tk2dSpriteAnimator>().IsPlaying("flying2"));
 	}
 
@@ -457,13 +459,20 @@ public class JobTests : Play
 
 		EnterGame();
 		Do("tap");
+		Spawn("super", Duck.transform.position);
+		Spawn("attackItem", Duck.transform.position);
+		Do("wait 0.02");
 		Do("Duck Btn_Pause");
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(GameState.Pause, Game.State);
 		Assert.True(Find("PlayBtn").activeSelf);
 		float height = Duck.transform.position.y;
-		Do("wait 1");
+		float aura = Find("SuperMode").transform.localScale.x;
+		Do("wait 6");
 		Assert.Equal(height, Duck.transform.position.y);
+		Assert.True(Duck.SuperMode);
+		Assert.Equal(aura, Find("SuperMode").transform.localScale.x);
+		Assert.Null(Live("shot"));
 		Do("Duck Btn_Play");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(GameState.Play, Game.State);
@@ -537,8 +546,10 @@ public class JobTests : Play
 		Transform city = Find("RotationCity").transform;
 		Transform rich = Find("Rich").transform;
 		city.position = new Vector3(60.3f, 0, 90);
+		Find("RotationTree").transform.position = city.position;
 		Do("wait 0.98");
 		AssertNear(34, rich.position.x, 0.5f);
+		Assert.NotNull(Live("seaWave"));
 		Do("wait 0.1");
 		Assert.NotNull(Live("warning"));
 		city.position = new Vector3(-90.6f, 0, 90);

@@ -21,7 +21,7 @@ public class RuleTests : Play
 			cloud.position = Duck.transform.position;
 			Do("wait 0.02");
 			if (i < penalties.Length)
-				AssertNear(penalties[i] + 0.02f, (life - Duck.Life.Value) * 30, 0.005f);
+				AssertNear(penalties[i] + 1 / 60f, (life - Duck.Life.Value) * 30, 0.005f);
 			else
 			{
 				Do("wait 0.1");
@@ -115,7 +115,7 @@ public class RuleTests : Play
 		Assert.Equal(score + 1, Rank.Score);
 		Assert.False(can.collider.enabled);
 		Assert.Equal(GameState.Play, Game.State);
-		Do("wait 4.2");
+		Do("wait 5.1");
 		Assert.False(Duck.SuperMode);
 		can = Spawn("can1", Duck.transform.position.pY(-3.8f));
 		Do("wait 0.02");
@@ -133,6 +133,12 @@ public class RuleTests : Play
 		move.vMoveTargetPosition = new Vector3(10, 0, 0);
 		move.looptype = LOOPTYPE.loop;
 		move.fEndTime = 2;
+		RotateActionScript rotate = go.AddComponent<RotateActionScript>();
+		ScaleActionScript scale = go.AddComponent<ScaleActionScript>();
+		scale.vTargetScale = Vector3.one * 2;
+		rotate.looptype = scale.looptype = LOOPTYPE.loop;
+		rotate.fEndTime = scale.fEndTime = 1.5f;
+		rotate.isAffectTimeScale = scale.isAffectTimeScale = true;
 		go.SetActive(true);
 		controller.Action();
 		Do("wait 1.25");
@@ -140,6 +146,8 @@ public class RuleTests : Play
 		Do("wait 1.25");
 		Assert.False(move.isPlay);
 		AssertNear(10, go.transform.position.x);
+		Assert.Equal(0, go.transform.eulerAngles.z);
+		Assert.Equal(Vector3.one * 2, go.transform.localScale);
 
 		move.looptype = LOOPTYPE.pingpong;
 		move.fEndTime = -1;
@@ -152,6 +160,9 @@ public class RuleTests : Play
 		Do("wait 1");
 		AssertNear(5, go.transform.position.x, 0.5f);
 		Assert.True(move.isPlay);
+		move.fEndTime = 2.5f;
+		Do("wait 1");
+		Assert.False(move.isPlay);
 	}
 
 	[Fact]
