@@ -4,7 +4,6 @@ using UnityEngine;
 /// Drifts blood left each frame in Play; hides itself past x -55 or on death.
 /// </summary>
 public class BloodMove : MonoBehaviour {
-	Vector3 vecMove;
 	float fSpeed;
 	// Use this for initialization
 	void Start () {
@@ -21,9 +20,8 @@ public class BloodMove : MonoBehaviour {
 		}
 		else if(MonoSingleton<GameScene>.inst.State == GameState.Play)
 		{
-			vecMove = transform.position;
 			// Per-frame step, not scaled by time, so drift speed follows frame rate.
-			transform.position = vecMove.pX(-fSpeed);
+			transform.position = transform.position.pX(-fSpeed);
 		}
 	}
 }

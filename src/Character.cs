@@ -601,7 +601,7 @@ public class Character : MonoSingleton<Character>
 
 			// Gauge death waits while in a cloud, since leaving the cloud already checks the
 			// gauge.
-			if ((Life.Value == 0 && b_Cloud == false))
+			if (Life.Value == 0 && b_Cloud == false)
 			{
 				AttackMode = false;
 	            MonoSingleton<GameScene>.inst.State = GameState.Die;

@@ -55,7 +55,7 @@ public class Distance : MonoBehaviour
 		if(MonoSingleton<GameScene>.inst.State == GameState.Play)
 		{
 			f_startTime += Time.deltaTime;
-			f_Distance = (float)Mathf.Round(f_startTime);
+			f_Distance = Mathf.Round(f_startTime);
 			MonoSingleton<Rank>.inst.Distance = f_Distance;
 			if (f_Distance >= 1000)
 			{

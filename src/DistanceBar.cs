@@ -8,7 +8,7 @@ public class DistanceBar : MonoBehaviour
 	void OnEnable()
 	{
 		// Maps the tree x from 0 to -1650 onto bar x from -8 to 19.
-		Bar.transform.position = Bar.transform.position.sX(-8  +  ( TreePos.position.x / -1650) * 27);
+		Bar.position = Bar.position.sX(-8  +  ( TreePos.position.x / -1650) * 27);
 		if(TreePos.position.x == 0)
 		{
 			Boss.localPosition = Boss.localPosition.sXYZ(0.6f,0,-0.1f);
@@ -20,9 +20,9 @@ public class DistanceBar : MonoBehaviour
 	void Update ()
 	{
 
-		Bar.transform.position = Bar.transform.position.sX(-8  +  ( TreePos.position.x / -1650) * 27);
+		Bar.position = Bar.position.sX(-8  +  ( TreePos.position.x / -1650) * 27);
 		// Past x = 0.6 the boss marker rides along with the bar.
-		if( Bar.transform.position.x > 0.6f)
-			Boss.transform.localPosition = Bar.transform.localPosition.sZ(-0.1f);
+		if( Bar.position.x > 0.6f)
+			Boss.localPosition = Bar.localPosition.sZ(-0.1f);
     }
 }

@@ -183,7 +183,7 @@ public class ObjectManager : MonoSingleton<ObjectManager> {
 		Rich_Object.position = Rich_Object.position.sY(Height);
 		// Overwrites the move targets set in RichMove.Start.
 		MoveAction[0].vMoveTargetPosition = WarnningPos.position.pX(-1f).sYZ(Height,78);
-		MoveAction[1].vMoveTargetPosition = Rich_Object.transform.position.sZ (70);
+		MoveAction[1].vMoveTargetPosition = Rich_Object.position.sZ (70);
 		Rich_Object.GetComponent<InterActionController>().Action();
 		MonoSingleton<MainManager>.inst.AudioManager.audio.PlayOneShot(MonoSingleton<audiomanager>.inst.airplane);
 		yield return new WaitForSeconds(1f);

@@ -25,7 +25,7 @@ public class Pos : MonoBehaviour
 	{
         // Resets the facing first, so only the mirrored buckets face the other way.
         DuckObject.localScale = Vector3.one;
-		DuckDistance = TreePos.gameObject.transform.position.x;
+		DuckDistance = TreePos.position.x;
 
 		// Thresholds descend and the first match wins, so each bucket covers (next, this]. For
 		// example, x = -100 selects index 1.

@@ -10,7 +10,6 @@ public class SharkAttack : MonoBehaviour
 	private tk2dSpriteAnimator Shark;
 	private bool jump;
 	private float Speed;
-	private Vector3 vecMove;
 
 	void Update()
 	{
@@ -33,10 +32,9 @@ public class SharkAttack : MonoBehaviour
 					transform.position = transform.position.sY(-16f);
 			}
 
-			vecMove = transform.position;
 			// The step is a fixed 0.9 units per frame with no deltaTime, so the pace follows frame
 			// rate.
-			transform.position = vecMove.pX(-Speed);
+			transform.position = transform.position.pX(-Speed);
 
 			// The shark tilts 2 degrees per frame one way, and the other way once it falls faster
 			// than 40.

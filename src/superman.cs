@@ -44,8 +44,7 @@ public class superman : MonoBehaviour
 		// A child hit is credited to its parent can.
 		if(Other.collider.tag == "canChild")
 		{
-			GameObject Obj;
-			Obj = Other.transform.parent.gameObject;
+			GameObject Obj = Other.transform.parent.gameObject;
 			SuperCrash(Obj);
 		}
 		if(Other.tag == "cloud")
