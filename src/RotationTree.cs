@@ -18,11 +18,9 @@ public class RotationTree : MonoBehaviour {
 		if(MonoSingleton<GameScene>.inst.State == GameState.Play) {
 			// Same scroll speed and wrap as RotationCity.
 			transform.position = transform.position.pX(-0.125f);
-			if( Mathf.Round(transform.position.x)==60) {
-				if(Mathf.Round(transform.position.x)==60 && !SeaAttack) {
-					SeaAttack = true;
-					MonoSingleton<ObjectManager>.inst.OnSeaAttack(new Vector3(50, -18, 80));
-				}
+			if(Mathf.Round(transform.position.x)==60 && !SeaAttack) {
+				SeaAttack = true;
+				MonoSingleton<ObjectManager>.inst.OnSeaAttack(new Vector3(50, -18, 80));
 			}
 			// The sea-attack latch is cleared each lap.
 			if(Mathf.Round(transform.position.x)<-90) {
