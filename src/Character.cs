@@ -26,7 +26,7 @@ public class Character : MonoSingleton<Character>
 	float f_AttackCoolTime = 0;
 	public Transform AttackPoint;
 
-	float Speed = 3;
+	float TiltSpeed = 3;
     
 	void Start()
 	{
@@ -561,9 +561,9 @@ public class Character : MonoSingleton<Character>
 				}
 	            else if (this.rigidbody.velocity.y < -10)
 				{
-		                // When falling faster than 10 units/s the nose tilts down by Speed degrees
-		                // per frame.
-		                this.transform.localRotation = Quaternion.Euler(this.transform.eulerAngles - Vector3.forward * Speed);
+		                // When falling faster than 10 units/s the nose tilts down by TiltSpeed
+		                // degrees per frame.
+		                this.transform.localRotation = Quaternion.Euler(this.transform.eulerAngles - Vector3.forward * TiltSpeed);
 				}
 				// Keeps the tilt within 20 to 340 degrees: anything between is snapped to 340, so
 				// the nose drops at most 20 degrees.

@@ -6,7 +6,7 @@ using UnityEngine;
 public class Distance : MonoBehaviour
 {
 	public tk2dSprite[] Distances;
-	float f_startTime = 0;
+	float f_PlayTime = 0;
 	public float f_Distance = 0;
 	void OnEnable()
 	{
@@ -15,7 +15,7 @@ public class Distance : MonoBehaviour
 		if(MonoSingleton<Rank>.inst.Distance == 0)
 		{
 			f_Distance = 0;
-			f_startTime = 0;
+			f_PlayTime = 0;
 			for(int i=0; i < Distances.Length; i++)
 			{
 				Distances[i].spriteId = Distances[i].GetSpriteIdByName("number" + 0);
@@ -54,8 +54,8 @@ public class Distance : MonoBehaviour
 	{
 		if(MonoSingleton<GameScene>.inst.State == GameState.Play)
 		{
-			f_startTime += Time.deltaTime;
-			f_Distance = Mathf.Round(f_startTime);
+			f_PlayTime += Time.deltaTime;
+			f_Distance = Mathf.Round(f_PlayTime);
 			MonoSingleton<Rank>.inst.Distance = f_Distance;
 			if (f_Distance >= 1000)
 			{
