@@ -163,7 +163,7 @@ public static class World
 		ready.AddComponent<AudioSource>();
 		gameScene.Ready = ready.AddComponent<tk2dSpriteAnimator>();
 		gameScene.Life = new GameObject[3];
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < gameScene.Life.Length; i++)
 		{
 			gameScene.Life[i] = Make("Life" + i, game, -35 + 3 * i, 22, 0);
 			gameScene.Life[i].SetActive(false);
@@ -188,7 +188,7 @@ public static class World
 		character.CanCrashObject.SetActive(false);
 		character.AttackPoint = Make("AttackPoint", duck, 3, 0, 0).transform;
 		character.Swimming = new tk2dSpriteAnimator[2];
-		for (int i = 0; i < 2; i++)
+		for (int i = 0; i < character.Swimming.Length; i++)
 		{
 			character.Swimming[i] = Make("Swimming" + i, duck, 0, -1, 0).AddComponent<tk2dSpriteAnimator>();
 			character.Swimming[i].gameObject.SetActive(false);
@@ -218,7 +218,7 @@ public static class World
 			Box(item, 3, 3, true);
 		}
 		objectManager.pf_Object = new GameObject[12];
-		for (int i = 0; i < 12; i++)
+		for (int i = 0; i < objectManager.pf_Object.Length; i++)
 		{
 			GameObject can = Template("can" + i, objects, "can");
 			Body(can, false, false);
@@ -258,7 +258,7 @@ public static class World
 		GameObject group = Template("supermanGroup", objects, "Untagged");
 		SupermanMove supermanMove = group.AddComponent<SupermanMove>();
 		supermanMove.SuperMan = new Transform[4];
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < supermanMove.SuperMan.Length; i++)
 		{
 			GameObject member = Make("superman" + i, group, -45, 9 - 6 * i, 0);
 			member.tag = "Superman";
@@ -280,7 +280,7 @@ public static class World
 		richMove.WarnningPosition = warnningPos.transform;
 		Rich_energy energy = rich.AddComponent<Rich_energy>();
 		energy.RichEnerge = new tk2dUIProgressBar[3];
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < energy.RichEnerge.Length; i++)
 			energy.RichEnerge[i] = Make("RichBar" + i, game, 20 + 4 * i, 22, 0).AddComponent<tk2dUIProgressBar>();
 		energy.pf_GreenCloud = greenCloud;
 		energy.tObjectParent = objects.transform;
@@ -290,7 +290,7 @@ public static class World
 		// The clouds.
 		CloudPos cloudPos = Make("CloudPos", game, 0, 0, 60).AddComponent<CloudPos>();
 		cloudPos.Cloud = new Transform[4];
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < cloudPos.Cloud.Length; i++)
 		{
 			GameObject cloud = Make("cloud" + i, cloudPos.gameObject, 40 + 10 * i, 0, 0);
 			cloud.tag = "cloud";
@@ -317,7 +317,7 @@ public static class World
 		pos.DuckObject = Make("DuckMarker", over, 0, 0, 0).transform;
 		pos.TreePos = tree.transform;
 		pos.DuckDistancePos = new Transform[25];
-		for (int i = 0; i < 25; i++)
+		for (int i = 0; i < pos.DuckDistancePos.Length; i++)
 			pos.DuckDistancePos[i] = Make("MapPoint" + i, pos.gameObject, -24 + 2 * i, 5, 0).transform;
 		DistanceBar distanceBar = Make("DistanceBar", over, 0, -15, 0).AddComponent<DistanceBar>();
 		distanceBar.TreePos = tree.transform;
