@@ -565,7 +565,7 @@ public class Character : MonoSingleton<Character>
 		                // degrees per frame.
 		                this.transform.localRotation = Quaternion.Euler(this.transform.eulerAngles - Vector3.forward * TiltSpeed);
 				}
-				// Keeps the tilt within 20 to 340 degrees: anything between is snapped to 340, so
+				// Keeps the tilt out of 20 to 340 degrees: anything between is snapped to 340, so
 				// the nose drops at most 20 degrees.
 				if (this.transform.localRotation.eulerAngles.z < 340)
 				{

@@ -34,7 +34,7 @@ public class GameOverManager : MonoBehaviour
         {
             ContinueBtn.SetActive(true);
         }
-        // With Rich_Life at 0 the game scene stays visible and the title stays hidden.
+        // With Rich_Life at 0 (the ending) the game scene is left as it is and the title hidden.
         if (MonoSingleton<Rank>.inst.Rich_Life == 0)
         {
             audio.PlayOneShot(MonoSingleton<audiomanager>.inst.good);
@@ -48,7 +48,7 @@ public class GameOverManager : MonoBehaviour
         }
 	}
 	/// <summary>
-	/// Resets the whole run to title state, including three lives, then shows the interstitial.
+	/// Resets the whole run to title state, including the boss energy, then shows the interstitial.
 	/// </summary>
 	void Btn_Back()
 	{

@@ -17,7 +17,7 @@ public class Rank : MonoSingleton<Rank>
 	}
 
 	/// <summary>
-	/// Values reset on every enable, so ReRun starts from zero score and three lives.
+	/// Values reset on every enable: no score, distance or lives, and the boss energy full at 3.
 	/// </summary>
 	void OnEnable()
 	{
